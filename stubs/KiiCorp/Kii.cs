@@ -22,7 +22,7 @@ namespace KiiCorp.Cloud.Storage
 		}
 
 		/// <summary>
-		/// Queues an answer for the next frame, as from the network.
+		/// Queues an answer for a later frame, as from the network.
 		/// </summary>
 		internal static void Answer (Action answer)
 		{
