@@ -83,7 +83,7 @@ public class GameManager : MonoBehaviour
 		RequestInterstitial();
 		//这里登入
 		if (PlayerPrefs.GetString("name") != string.Empty) {
-			KiiManager.LogInBehaviour(PlayerPrefs.GetString("name"),"YOUR_SHARED_PASSWORD");
+			KiiManager.LogInBehaviour(PlayerPrefs.GetString("name"),XmlManager.GetPassword());
 		}
 		//Music
 		if (PlayerPrefs.GetInt("music")==0) {

@@ -37,7 +37,7 @@ public class GameOver : MonoBehaviour {
 
 	public void OKBehaviour(){
 		GameObject.Find("Main Camera").GetComponent<GameManager>().playEffect();
-		KiiManager.SignUpBehaviour(GameObject.Find("Label").GetComponent<UIInput>().value,"YOUR_SHARED_PASSWORD");
+		KiiManager.SignUpBehaviour(GameObject.Find("Label").GetComponent<UIInput>().value,XmlManager.GetPassword());
 		GameObject.Find("OKBtn").GetComponent<UIButton>().enabled = false;
 		//出现等待面板
 		GameObject.Find ("signWait").transform.localPosition = new Vector3 (0, 0, 0);
@@ -56,7 +56,7 @@ public class GameOver : MonoBehaviour {
 	public void DestroySignUp(){
 		//save user name
 		XmlManager.CreateXml ();
-		XmlManager.UpdateUser (GameObject.Find ("Label").GetComponent<UIInput> ().value,"YOUR_SHARED_PASSWORD");
+		XmlManager.UpdateUser (GameObject.Find ("Label").GetComponent<UIInput> ().value,XmlManager.GetPassword());
 		KiiManager.sendScore (XmlManager.GetBest(), XmlManager.GetUri());
 		isSign ();
 

@@ -94,7 +94,7 @@ public class KiiManager {
 		bucket.Query (query, delegate(KiiQueryResult<KiiObject> result, System.Exception e) {
 			
 			if (e != null) {
-				Debug.Log("handle error");	
+				Debug.LogError("Failed to get the leaderboard: " + e.ToString());	
 				return;
 			}		
 			else {	

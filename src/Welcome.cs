@@ -23,9 +23,9 @@ public class Welcome : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Escape is the Android back key. It shows the interstitial if one is loaded, then opens
-        // the exit dialog.
-        if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape))
+        // Escape is the Android back key. Unless the exit dialog is already there, it shows the
+        // interstitial if one is loaded, then opens the exit dialog.
+        if (Application.platform == RuntimePlatform.Android && Input.GetKeyDown(KeyCode.Escape) && GameObject.Find("exit(Clone)") == null)
         {
             ShowAds();
             initExit();

@@ -33,6 +33,16 @@ public class XmlManager{
         PlayerPrefs.SetString("password", password);
     }
 
+    /// <summary>
+    /// This device's own account password, made at random the first time one is needed.
+    /// </summary>
+    public static string GetPassword()
+    {
+        if (PlayerPrefs.GetString("password") == string.Empty)
+            PlayerPrefs.SetString("password", System.Convert.ToBase64String(System.Security.Cryptography.RandomNumberGenerator.GetBytes(24)));
+        return PlayerPrefs.GetString("password");
+    }
+
     public static string GetUser()
     {
         // PlayerPrefs returns an empty string for a missing key and 0 for a missing int.

@@ -31,7 +31,7 @@ public class GameTests : Play
 
 	static void Register (string name)
 	{
-		KiiUser.BuilderWithName (name).Build ().Register ("YOUR_SHARED_PASSWORD", (user, e) => { });
+		KiiUser.BuilderWithName (name).Build ().Register (name + " password", (user, e) => { });
 		Player.Wait (2);
 	}
 
@@ -67,7 +67,7 @@ public class GameTests : Play
 
 		Register ("starter");
 		Register ("other");
-		PlayerPrefs.SetString ("name", "starter");
+		XmlManager.UpdateUser ("starter", "starter password");
 		PlayerPrefs.SetInt ("revive", 7);
 		Enter ("game");
 		Player.Wait (2);
@@ -153,7 +153,7 @@ public class GameTests : Play
 	{
 		Load ("game");
 		Register ("best");
-		PlayerPrefs.SetString ("name", "best");
+		XmlManager.UpdateUser ("best", "best password");
 		Enter ("game");
 		Player.Wait (60);
 		Round ();
@@ -192,6 +192,12 @@ public class GameTests : Play
 		Assert.NotEqual ("", PlayerPrefs.GetString ("uri"));
 		Player.Wait (30);
 		Assert.Null (GameObject.Find ("InputBg(Clone)"));
+
+		// The next start logs in; another phone that knows only the name does not.
+		Assert.Contains ("Login succeeded", Log (() => { Enter ("game"); Player.Wait (2); }));
+		PlayerPrefs.DeleteAll ();
+		PlayerPrefs.SetString ("name", "newcomer");
+		Assert.Contains ("Login failed", Log (() => { Enter ("game"); Player.Wait (2); }));
 	}
 
 	[Fact]

@@ -79,6 +79,7 @@ public class HomeTests : Play
 	{
 		Load ("home");
 		Assert.Contains ("Interstitial YOUR_INTERSTITIAL_AD_UNIT_ID shown", Log (Player.Back));
+		Player.Back ();
 		Assert.NotNull (GameObject.Find ("exit(Clone)"));
 		Assert.Null (GameObject.Find ("playBtn"));
 		Assert.False (Find<UIButton> ("rankBtn").enabled);
