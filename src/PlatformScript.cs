@@ -59,8 +59,7 @@ public class PlatformScript : MonoBehaviour
 	}
 	//平台宽度 0.3-5
 	public float RandomPlatformWidth(){
-		float random = (float)( Random.Range (0.3f, 5));
-		return random;
+		return Random.Range (0.3f, 5);
 	}
 	//桥宽度 ~屏幕宽度/3
 	public int RandomRiverWidth() {
