@@ -21,7 +21,7 @@ public class Hero : MonoBehaviour {
 
 	public void resetHeroPos(){
 		//用于gameManager调用，以重置hero位置。
-		transform.localPosition = new Vector3 (-(float)manualWidth / 2.6f, -(float)manualHeight / 6.5f, 0);
+		transform.localPosition = new Vector3 (-manualWidth / 2.6f, -manualHeight / 6.5f, 0);
 	}
 	
 	// Update is called once per frame
@@ -47,11 +47,11 @@ public class Hero : MonoBehaviour {
 		//平台向左移动时hero被带动，这里是crucial
 		if (Common.SPEED != 0) {
 			float posX = Mathf.MoveTowards(transform.localPosition.x,
-			                               -(float)manualWidth/2.6f,
+			                               -manualWidth/2.6f,
 			                               Common.SPEED * Time.deltaTime);
 			transform.localPosition = new Vector3 (posX, transform.localPosition.y, transform.localPosition.z);
 			//当hero的坐标符合设定范围时,speed stop
-			if (transform.localPosition.x <= -(float)manualWidth/2.6) {
+			if (transform.localPosition.x <= -manualWidth/2.6) {
 				//停止移动-归零
 				Common.StopSpeed();
 				
