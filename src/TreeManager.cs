@@ -139,21 +139,21 @@ public class TreeManager : MonoBehaviour {
     public void movingCloud()
     {
         // Moves whichever object carries the "cloud" tag, looked up every frame.
-        Transform transform = GameObject.FindGameObjectWithTag("cloud").transform;
-        transform.localPosition = new Vector3(transform.transform.localPosition.x - cloudDir * Time.deltaTime * Common.CLOUD_SPEED,
-                transform.localPosition.y, 0);
+        Transform cloud_obj = GameObject.FindGameObjectWithTag("cloud").transform;
+        cloud_obj.localPosition = new Vector3(cloud_obj.localPosition.x - cloudDir * Time.deltaTime * Common.CLOUD_SPEED,
+                cloud_obj.localPosition.y, 0);
 
         // The cloud is reset once it passes 1/1.4 of the screen width beyond centre on the far
         // side.
-        if (cloudDir == -1 && transform.localPosition.x>=manual.x/1.4f)
+        if (cloudDir == -1 && cloud_obj.localPosition.x>=manual.x/1.4f)
         {
-            resetCloud(transform);
+            resetCloud(cloud_obj);
             return;
         }
 
-        if (cloudDir == 1 && transform.localPosition.x <= -manual.x / 1.4f)
+        if (cloudDir == 1 && cloud_obj.localPosition.x <= -manual.x / 1.4f)
         {
-            resetCloud(transform);
+            resetCloud(cloud_obj);
         }
     }
 
@@ -161,7 +161,7 @@ public class TreeManager : MonoBehaviour {
     {
         cloud_obj.GetComponent<UISprite>().spriteName = cloud[Random.Range(0, cloud.Length)];
         cloud_obj.GetComponent<UISprite>().MakePixelPerfect();
-        cloud_obj.transform.localScale = new Vector3(2f, 2f, 1f);
-        cloud_obj.transform.localPosition = getCloudPos();
+        cloud_obj.localScale = new Vector3(2f, 2f, 1f);
+        cloud_obj.localPosition = getCloudPos();
     }
 }
