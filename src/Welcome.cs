@@ -72,9 +72,8 @@ public class Welcome : MonoBehaviour {
 
         KiiManager.getScoreBoard(50);
 
-        EventDelegate ged = new EventDelegate(CloseonClickHandler);
         // Found by name, so this relies on the panel just created containing "closeBtn".
-        GameObject.Find("closeBtn").GetComponent<UIButton>().onClick.Add(ged);
+        GameObject.Find("closeBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(CloseonClickHandler));
     }
 
     public void CloseonClickHandler()
@@ -180,10 +179,8 @@ public class Welcome : MonoBehaviour {
         g.transform.localPosition = new Vector3(0f, 0f, 0f);
         g.GetComponent<TweenScale>().PlayForward();
 
-        EventDelegate yged = new EventDelegate(YesBehaviour);
-        GameObject.Find("yesBtn").GetComponent<UIButton>().onClick.Add(yged);
-        EventDelegate nged = new EventDelegate(NoBehaviour);
-        GameObject.Find("noBtn").GetComponent<UIButton>().onClick.Add(nged);
+        GameObject.Find("yesBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(YesBehaviour));
+        GameObject.Find("noBtn").GetComponent<UIButton>().onClick.Add(new EventDelegate(NoBehaviour));
 
         // Other controls are disabled while the dialog is open. NoBehaviour restores them.
         GameObject.Find("rankBtn").GetComponent<UIButton>().enabled=false;
