@@ -169,8 +169,7 @@ public class GameManager : MonoBehaviour
 	}
 
 	public bool check(){
-		int bridgeWidth;
-		bridgeWidth = bridge.getWidth ();
+		int bridgeWidth = bridge.getWidth ();
 		if (bridgeWidth > Common.RIVER_WIDTH) {
 			if(platformScript.firstPosX + bridgeWidth > platformScript.prePositionX){
 				Common.SHIFT_HERO = platformScript.firstPosX + bridgeWidth;

@@ -41,7 +41,7 @@ public class Platform : MonoBehaviour {
 			transform.localPosition = new Vector3 (posX, transform.localPosition.y, transform.localPosition.z);
 			
 			//当左侧边缘出框子后 销毁这段平台
-			if ((transform.localPosition.x <= -ManualWidth - width)) {
+			if (transform.localPosition.x <= -ManualWidth - width) {
 				Destroy(this.gameObject);
 			}
 		}
