@@ -32,14 +32,14 @@ public class PlatformScript : MonoBehaviour
 		}
 	}
 
-	public void InitPlatform(float river_width, float platform_scaleW){
+	public void InitPlatform(float x_pos, float platform_scaleW){
 		//Create Platform
 		GameObject g = Instantiate(platform, Vector3.zero, Quaternion.identity) as GameObject;
 		g.transform.parent = parent;
 		g.transform.localScale = new Vector3 (1, 1, 1);
 		//set Size
 		g.GetComponent<UISprite> ().width = (int)(Common.PLATFORM_WDTH * platform_scaleW);
-		g.transform.localPosition = new Vector3 (river_width, -parent.GetComponent<UIPanel> ().root.manualHeight/2.3f, 0);
+		g.transform.localPosition = new Vector3 (x_pos, -parent.GetComponent<UIPanel> ().root.manualHeight/2.3f, 0);
 	}
 
 	//new Platform
