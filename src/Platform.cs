@@ -18,9 +18,9 @@ public class Platform : MonoBehaviour {
 		#endregion
 
 		#region 左右移动判断声明
-		//获取webCamera作为标示宽度
-		Transform camera = GameObject.Find ("UI Root").transform;
-		ManualWidth = camera.GetComponent<UIPanel> ().root.manualWidth / 2;
+		//获取UI Root作为标示宽度
+		Transform uiRoot = GameObject.Find ("UI Root").transform;
+		ManualWidth = uiRoot.GetComponent<UIPanel> ().root.manualWidth / 2;
 		#endregion
 	}
 	
